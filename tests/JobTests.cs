@@ -253,6 +253,17 @@ public class JobTests
 	}
 
 	[Fact]
+	public void J11_TextFadesOutInASecond ()
+	{
+		Load (2);
+		Text title = Find<Text> ("Title");
+		Run (0.5);
+		Assert.InRange (title.color.a, 0.4f, 0.6f);
+		Run (0.55);
+		Assert.True (title.color.a <= 0f);
+	}
+
+	[Fact]
 	public void TrackTurnsAtEachCornerForPlacerAndPlayer ()
 	{
 		Load (2);

@@ -21,7 +21,7 @@ public class TextFade : MonoBehaviour {
 
         if (alpha > 0)
         {
-            
+            txt.color = new Color(txt.color.r, txt.color.g, txt.color.b, alpha - Time.deltaTime);
         }
 
 
