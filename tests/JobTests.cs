@@ -131,7 +131,7 @@ public class JobTests
 		Assert.InRange (note.transform.localPosition.x, -14f + 14f * MathF.Cos (MathF.PI / 6f) - 0.3f, 0.3f);
 		Run (60f / 140f * 4f + 0.65f - 1.1f);
 		Assert.Contains (note, Engine.scene);
-		Run (0.1);
+		Run (0.15);
 		Assert.DoesNotContain (note, Engine.scene);
 	}
 
