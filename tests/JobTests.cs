@@ -92,6 +92,12 @@ public class JobTests
 		Assert.Equal (new Vector3 (x, 472.7f, -15f), Notes ().Last ().transform.localPosition);
 		Assert.All (Notes (), note => Assert.Equal ("Note", note.tag));
 		Assert.Equal (2.35f + Find<SoundScript1> ("NotePlacer").c1 * 5.5f, placer.localScale.x);
+		// A placed note holds the next one back until Wait has run, a frame later.
+		Load (2, 0.25, 3);
+		Run (0.5);
+		int placed = Notes ().Length;
+		Run (10 * Frame);
+		Assert.Equal (placed + 5, Notes ().Length);
 	}
 
 	[Fact]
