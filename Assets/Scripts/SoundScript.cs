@@ -26,8 +26,7 @@ public class SoundScript : MonoBehaviour
 		public void Start ()
 		{
 				placed = 0;
-				float z = 0f;
-				((Transform)transform).localRotation = new Quaternion (((Transform)transform).localRotation.x, ((Transform)transform).localRotation.y, z, ((Transform)transform).localRotation.w);
+				transform.localRotation = new Quaternion (transform.localRotation.x, transform.localRotation.y, 0f, transform.localRotation.w);
 		}
 	
 		///<summary>

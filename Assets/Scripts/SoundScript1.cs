@@ -27,8 +27,7 @@ public class SoundScript1 : MonoBehaviour
 		public void Start ()
 		{
 				placed = 0;
-				float z = 0f;
-				((Transform)transform).localRotation = new Quaternion (((Transform)transform).localRotation.x, ((Transform)transform).localRotation.y, z, ((Transform)transform).localRotation.w);
+				transform.localRotation = new Quaternion (transform.localRotation.x, transform.localRotation.y, 0f, transform.localRotation.w);
 				c1 = 0f;
 				StartCoroutine (Wait ());
 				waiting = false;
@@ -62,7 +61,7 @@ public class SoundScript1 : MonoBehaviour
 				for (l = 0; l < visualizers.Length; l++) {
 						visualizers [l].transform.localScale = new Vector2 (50f + c1 * 30f, 50f + c1 * 30f);
 				}
-				transform.localScale = (new Vector2 (2.35f + c1 * 5.5f, 2.35f + c1 * 5.5f));
+				transform.localScale = new Vector2 (2.35f + c1 * 5.5f, 2.35f + c1 * 5.5f);
 				//=== End Visualizer Area ===
 				
 				

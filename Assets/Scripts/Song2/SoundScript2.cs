@@ -23,8 +23,7 @@ public class SoundScript2 : MonoBehaviour
 		public void Start ()
 		{
 				placed = 0;
-				float z = 0f;
-				((Transform)transform).localRotation = new Quaternion (((Transform)transform).localRotation.x, ((Transform)transform).localRotation.y, z, ((Transform)transform).localRotation.w);
+				transform.localRotation = new Quaternion (transform.localRotation.x, transform.localRotation.y, 0f, transform.localRotation.w);
 				c1 = 0f;
 				waiting = false;
 				swap = 1;
