@@ -36,11 +36,9 @@ public class CameraRotate : MonoBehaviour
 		public void Update ()
 		{
 				timer += Time.deltaTime; //add the delta time to internal timer
-				GameObject temp; //Gets the NotePlacer object and store
-				temp = GameObject.Find ("NotePlacer");
-				SoundScript1 componentValue = (SoundScript1)temp.GetComponent (typeof(SoundScript1));
+				SoundScript1 soundscript = GameObject.Find ("NotePlacer").GetComponent<SoundScript1> (); //Gets the sound script of the NotePlacer object
 
-				if (componentValue.c1 >= 0.15f && speed < 40f) { //change speed
+				if (soundscript.c1 >= 0.15f && speed < 40f) { //change speed
 						speed += 4f;
 						startmoving = 1;
 				} else {
@@ -50,7 +48,7 @@ public class CameraRotate : MonoBehaviour
 						transform.Rotate (0f, 0f, Random.Range (speed, -speed) * Time.deltaTime);
 				}
 		
-				Camera.main.orthographicSize = origsize - componentValue.c1 * 10; //zoom in the camera view
+				Camera.main.orthographicSize = origsize - soundscript.c1 * 10; //zoom in the camera view
 				if (timer >= 137.5f) { //manage camera after song ends
 						GameObject.Find ("BackKeys").transform.localPosition = new Vector3 (GameObject.Find ("BackKeys").transform.localPosition.x, 475f, -20f); //Move BackKeys into view so player can see the backbuffer
 						songend = 1;

@@ -1,6 +1,5 @@
 // Stands in for the Unity engine: Object, GameObject, Component, MonoBehaviour and Transform,
 // the objects of a plain scene that the scripts run in. It draws nothing.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -68,11 +67,6 @@ namespace UnityEngine
 			return components.OfType<T> ().FirstOrDefault ();
 		}
 
-		public Component GetComponent (Type type)
-		{
-			return components.FirstOrDefault (type.IsInstanceOfType);
-		}
-
 		public static GameObject Find (string name)
 		{
 			return Engine.scene.Find (g => g.name == name);
@@ -97,11 +91,6 @@ namespace UnityEngine
 		public T GetComponent<T> ()
 		{
 			return gameObject.GetComponent<T> ();
-		}
-
-		public Component GetComponent (Type type)
-		{
-			return gameObject.GetComponent (type);
 		}
 	}
 
