@@ -31,7 +31,7 @@ public class PlayerMoveScript : MonoBehaviour {
     void Start () {
 
         StartCoroutine(Wait());
-        sec = (1.5f);
+        sec = 1.5f;
         Wait();
         
         txt = GameObject.Find("Lives").GetComponent<UnityEngine.UI.Text>();
