@@ -1,4 +1,4 @@
-// One test a job of ../shared/JOBS.md, through the levels that the example builds, then the rules the jobs rest on.
+// One test a job of the game, through the levels that the example builds, then the rules the jobs rest on.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -49,7 +49,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J1_MenuFollowsTheBassAndLeavesOnKeys ()
+	public void MenuFollowsTheBassAndLeavesOnKeys ()
 	{
 		Load (0, 0, 2);
 		Run (0.5);
@@ -68,7 +68,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J2_NextScreenFollowsTheBassAndGoesToTheSong ()
+	public void NextScreenFollowsTheBassAndGoesToTheSong ()
 	{
 		Load (1, 0, 2);
 		Run (0.5);
@@ -81,7 +81,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J3_NotePlacerPlacesBlueNotesOnTheBassAsItRuns ()
+	public void NotePlacerPlacesBlueNotesOnTheBassAsItRuns ()
 	{
 		Load (2, 0, 3);
 		Run (0.5);
@@ -101,7 +101,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J4_PlayerWaitsABarThenRunsAndShowsTheScore ()
+	public void PlayerWaitsABarThenRunsAndShowsTheScore ()
 	{
 		Load (2);
 		Transform player = GameObject.Find ("Player").transform;
@@ -127,7 +127,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J5_NoteTurnsTowardTheMiddleFliesAndIsGoneAfterABar ()
+	public void NoteTurnsTowardTheMiddleFliesAndIsGoneAfterABar ()
 	{
 		Load (3);
 		GameObject note = PlaceNote (-14f, 5f);
@@ -146,7 +146,7 @@ public class JobTests
 	[InlineData ("Note", false, 0, 0, true)]
 	[InlineData ("NegNote", false, 56, 2, true)]
 	[InlineData ("NegNote", true, 0, 0, false)]
-	public void J5_NoteMeetingThePlayerScoresOrDropsTheMultiplier (string tag, bool pressed, int score, int multiplier, bool stays)
+	public void NoteMeetingThePlayerScoresOrDropsTheMultiplier (string tag, bool pressed, int score, int multiplier, bool stays)
 	{
 		Load (3);
 		Run (2);
@@ -162,7 +162,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J6_GameCameraFollowsTheBassAndEscapeGoesToTheMenu ()
+	public void GameCameraFollowsTheBassAndEscapeGoesToTheMenu ()
 	{
 		Load (2, 0, 2);
 		Run (0.5);
@@ -174,7 +174,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J6_OnlyAfterTheSongEndsDoBackKeysShowAndReturnGoToTheMenu ()
+	public void OnlyAfterTheSongEndsDoBackKeysShowAndReturnGoToTheMenu ()
 	{
 		Load (2);
 		Run (136.5);
@@ -191,7 +191,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J7_Song1PlacesOneNoteAtAnEdgeOnTheBass ()
+	public void Song1PlacesOneNoteAtAnEdgeOnTheBass ()
 	{
 		Load (3, 0, 1);
 		while (Notes ().Length == 0)
@@ -206,7 +206,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J7_ASecondNoteOnlyAfterTheBassHasDropped ()
+	public void ASecondNoteOnlyAfterTheBassHasDropped ()
 	{
 		Load (3, 0, 1, 1.5, 2.5);
 		HashSet<GameObject> placed = new HashSet<GameObject> ();
@@ -220,7 +220,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J8_KeyShowsItsColourAndDestroysNotesWhileHeld ()
+	public void KeyShowsItsColourAndDestroysNotesWhileHeld ()
 	{
 		Load (3);
 		Renderer key = Find<Renderer> ("Fire1");
@@ -239,7 +239,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J9_SpriteHopsInTheFrameSpaceGoesDown ()
+	public void SpriteHopsInTheFrameSpaceGoesDown ()
 	{
 		Load (2);
 		Run (Frame);
@@ -251,7 +251,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J10_TimerShowsTheSecondsSinceTheLevelLoaded ()
+	public void TimerShowsTheSecondsSinceTheLevelLoaded ()
 	{
 		Load (2);
 		Run (1);
@@ -259,7 +259,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J11_TextFadesOutInASecond ()
+	public void TextFadesOutInASecond ()
 	{
 		Load (2);
 		Text title = Find<Text> ("Title");
